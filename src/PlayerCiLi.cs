@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class PlayerCiLi : MonoBehaviour {
+
+	public GameObject CiLi;
+
+	public int state;
+
+	private float testTime;
+
+	private bool soundSwitch;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		State ();
+
+	}
+
+	void State(){
+		switch (state) {
+		case 0:
+			UnCiLi();
+			break;
+		case 1:
+			IsCiLi();
+			break;
+		}
+	}
+
+	void UnCiLi(){
+
+		soundSwitch = false;
+
+		CiLi.SetActive (false);
+		GameManager.isCili = false;
+
+	}
+	void IsCiLi(){
+
+		// soundSwitch makes the sound play once per activation; UnCiLi clears it, so the next
+		// switch to state 1 plays it again.
+		if(soundSwitch==false){
+			CiLi.audio.Play();
+			soundSwitch = true;
+		}
+
+		CiLi.SetActive (true);
+		GameManager.isCili = true;
+		
+		testTime += Time.deltaTime;
+		
+		// Time accumulates only while active; at ciliTimeMax the shield drops to state 0 and the
+		// timer restarts from zero.
+		if(testTime >= GameManager.ciliTimeMax){
+			state = 0;
+			testTime = 0;
+		}
+		
+	}
+	
+}
