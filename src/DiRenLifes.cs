@@ -170,6 +170,7 @@ public class DiRenLifes : MonoBehaviour {
 		{
 			Vector3 pos=new Vector3(myTransform.position.x,myTransform.position.y-0.5f,myTransform.position.z);
 			Instantiate(dead,pos,myTransform.rotation);
+			lives=liveMax;
 			DeSpawn();
 		}
 	}

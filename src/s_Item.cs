@@ -60,6 +60,7 @@ public class s_Item : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
+		LookAt();
 		myTransform.eulerAngles+=new Vector3(rotateX*Time.deltaTime,0,0);
 		if(myTransform.position.y<=-4)
 		{
