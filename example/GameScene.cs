@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class GameScene
 {
-	public static Transform enemy, box, boomb, itemEnemy, missile, item, screw;
+	public static Transform enemy, box, boomb, itemEnemy, missile, item;
 	public static GameObject bullet, superBullet, baoZha, dead, playerDead;
 
 	static GameObject New(string name, GameObject parent = null, float x = 0, float y = 0)
@@ -95,7 +95,7 @@ public static class GameScene
 		blackAll.AddComponent<UISprite>().alpha = 0;
 		New("My").AddComponent<SpawnPool>().poolName = "My";
 
-		screw = Prefab("Screw").transform;
+		Transform screw = Prefab("Screw").transform;
 		Transform[] screws = { screw, Prefab("Screw03").transform, Prefab("Screw20").transform, Prefab("Screw30").transform };
 		bullet = Shot(10, false);
 		superBullet = Shot(10, true);
