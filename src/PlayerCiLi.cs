@@ -42,6 +42,7 @@ public class PlayerCiLi : MonoBehaviour {
 	}
 	void IsCiLi(){
 
+		CiLi.SetActive (true);
 		// soundSwitch makes the sound play once per activation; UnCiLi clears it, so the next
 		// switch to state 1 plays it again.
 		if(soundSwitch==false){
@@ -49,7 +50,6 @@ public class PlayerCiLi : MonoBehaviour {
 			soundSwitch = true;
 		}
 
-		CiLi.SetActive (true);
 		GameManager.isCili = true;
 		
 		testTime += Time.deltaTime;

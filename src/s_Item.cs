@@ -42,11 +42,11 @@ public class s_Item : MonoBehaviour {
 		switch (state) {
 			case 0:
 				uiSprite.spriteName="XiTieShi";
-				tag=null;
+				tag="Untagged";
 				break;
 			case 1:
 				uiSprite.spriteName="Oil";
-				tag=null;
+				tag="Untagged";
 				break;
 			case 2:
 				uiSprite.spriteName="ScoreLevel";
@@ -54,7 +54,7 @@ public class s_Item : MonoBehaviour {
 				break;
 			case 3:
 				uiSprite.spriteName="SuperBullet";
-				tag=null;
+				tag="Untagged";
 				break;
 		}
 	}

@@ -178,13 +178,14 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying;
-		public void Play() { isPlaying = true; }
+		public void Play() { if (enabled && gameObject.activeInHierarchy) isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}
 
 	public class GameObject : Object
 	{
-		public string tag;
+		string tagName = "Untagged";
+		public string tag { get { return tagName; } set { if (string.IsNullOrEmpty(value)) throw new ArgumentException("A tag can't be null or empty."); tagName = value; } }
 		public bool activeSelf = true;
 		public Transform transform;
 		internal List<Component> components = new List<Component>();

@@ -433,6 +433,9 @@ public class GameTests
 		Run(0.2f);
 		Assert.False(magnet.CiLi.activeSelf);
 		Assert.False(GameManager.isCili);
+		magnet.state = 1;
+		Run(0.02f);
+		Assert.True(magnet.CiLi.audio.isPlaying);
 	}
 
 	[Fact]
@@ -479,7 +482,7 @@ public class GameTests
 		{
 			s_Item item = Spawn<s_Item>(GameScene.item, 1.5f);
 			string kind = item.GetComponentInChildren<UISprite>().spriteName;
-			Assert.Equal(kind == "ScoreLevel" ? "ScoreLevel" : null, item.tag);
+			Assert.Equal(kind == "ScoreLevel" ? "ScoreLevel" : "Untagged", item.tag);
 			item.transform.position = player.transform.position;
 			Run(0.05f);
 			Assert.False(item.gameObject.activeSelf);
