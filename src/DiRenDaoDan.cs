@@ -31,9 +31,9 @@ public class DiRenDaoDan : MonoBehaviour {
 	{
 		// Each pooled reuse places the warning at a random x inside ±1.6 at y=2.7 and the missile
 		// 10 to 24 units above it.
-		float random1=Random.Range(-1.6f,1.6f);
+		float randomX=Random.Range(-1.6f,1.6f);
 		float miDis=2.7f;
-		Vector3 pos=new Vector3(random1,miDis,myTransform.position.z);
+		Vector3 pos=new Vector3(randomX,miDis,myTransform.position.z);
 		myTransform.position=pos;
 		
 		float random=Random.Range(10,25);

@@ -5,7 +5,7 @@ public class DiRenDaoDanSpeed : MonoBehaviour {
 	private Transform myTransform;
 	public float moveSpeed;
 	
-	private bool isTest;
+	private bool isSoundReady;
 	private Noise s_noise;
 	void Awake()
 	{
@@ -22,17 +22,17 @@ public class DiRenDaoDanSpeed : MonoBehaviour {
 		{
 			myTransform.Translate(0,-moveSpeed*Time.deltaTime*GameManager.speedUp,0);
 		}
-		// isTest is reset in OnEnable so the sound plays once per pooled reuse as the missile
+		// isSoundReady is reset in OnEnable so the sound plays once per pooled reuse as the missile
 		// crosses y=2.6.
-		if(myTransform.position.y<=2.6f && isTest)
+		if(myTransform.position.y<=2.6f && isSoundReady)
 		{
 			audio.Play();
-			isTest=false;
+			isSoundReady=false;
 		}
 	}
 	void OnEnable()
 	{
-		isTest=true;
+		isSoundReady=true;
 	}
 	void OnTriggerEnter(Collider other)
 	{

@@ -18,8 +18,8 @@ public class DiRenDead : MonoBehaviour {
 		// After 0.2 s the sprite darkens by 2 per second in RGB; alpha is untouched.
 		if(time>0.2f)
 		{
-			float testScale=2*Time.deltaTime;
-			uisprite.color-=new Color(testScale,testScale,testScale,0);
+			float fade=2*Time.deltaTime;
+			uisprite.color-=new Color(fade,fade,fade,0);
 		}
 	}
 }

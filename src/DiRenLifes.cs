@@ -10,7 +10,7 @@ public class DiRenLifes : MonoBehaviour {
 	public float moveSpeed;
 	
 	private Transform myTransform;
-	private float testTime;
+	private float stillTime;
 	
 	
 	private SpawnPool spawnPool;//对象池
@@ -24,7 +24,7 @@ public class DiRenLifes : MonoBehaviour {
 	public Transform screw20;
 	public Transform screw30;
 	public Transform screwEmitter;
-	private int testInt;
+	private int dropRoll;
 	public int targerInt;
 	public bool isScrew03;
 	public bool isScrew20;
@@ -41,7 +41,7 @@ public class DiRenLifes : MonoBehaviour {
 	//受击声音
 	private Noise s_noise;
 	private float noiseTime;
-	private bool isTest;
+	private bool isHit;
 	//自定义物品
 	public Transform items;
 	void Awake()
@@ -65,11 +65,11 @@ public class DiRenLifes : MonoBehaviour {
 		// A stationary enemy loses 10000 lives every 0.5 s, which kills it on the next check.
 		if(moveSpeed==0)
 		{
-			testTime+=Time.deltaTime;
-			if(testTime>0.5f)
+			stillTime+=Time.deltaTime;
+			if(stillTime>0.5f)
 			{
 				lives-=10000;
-				testTime=0f;
+				stillTime=0f;
 			}
 		}
 		
@@ -126,7 +126,7 @@ public class DiRenLifes : MonoBehaviour {
 		if(other.CompareTag("Bullet"))
 		{
 			audio.Play();
-			isTest=true;
+			isHit=true;
 		}
 		if(other.CompareTag("Player"))
 		{
@@ -138,9 +138,9 @@ public class DiRenLifes : MonoBehaviour {
 		}
 		
 	}
-	public void SubLive(int sdj)
+	public void SubLive(int power)
 	{
-		lives-=sdj;
+		lives-=power;
 	}
 	void DeSpawn()//取消激活单元
 	{
@@ -179,8 +179,8 @@ public class DiRenLifes : MonoBehaviour {
 		spawnPool=PoolManager.Pools[poolName];
 		// Roll 0 to 102: below targerInt gives a plain screw, targerInt to 100 gives the flagged
 		// screws, and 101 or 102 gives items if set.
-		testInt=Random.Range(0,103);
-		if(testInt>=targerInt && testInt<=100)
+		dropRoll=Random.Range(0,103);
+		if(dropRoll>=targerInt && dropRoll<=100)
 		{
 			if(isScrew03)
 			{
@@ -195,24 +195,24 @@ public class DiRenLifes : MonoBehaviour {
 				spawnPool.Spawn(screw30,screwEmitter.position,screwEmitter.rotation);
 			}
 		}
-		if(testInt<targerInt)
+		if(dropRoll<targerInt)
 		{
 			spawnPool.Spawn(screw,screwEmitter.position,screwEmitter.rotation);
 		}
-		if(testInt>=101 && items)
+		if(dropRoll>=101 && items)
 		{
 			spawnPool.Spawn(items,screwEmitter.position,screwEmitter.rotation);
 		}
 	}
 	void Noise()
 	{
-		if(isTest)
+		if(isHit)
 		{
 			noiseTime+=Time.deltaTime;
 			// The hit noise stays on for 0.15 s after each bullet hit.
 			if(noiseTime>=0.15f)
 			{
-				isTest=false;
+				isHit=false;
 				noiseTime=0f;
 			}else
 			{

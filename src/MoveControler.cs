@@ -8,7 +8,7 @@ public class MoveControler : MonoBehaviour {
 	
 	private Transform myTransform;
 	private float distance;
-	private float testTime;
+	private float stayTime;
 	public float Distance;
 	void Awake()
 	{
@@ -37,17 +37,17 @@ public class MoveControler : MonoBehaviour {
 		if(distance<-Distance)
 		{
 			playerMove._state=PlayerMove.state.moveLeft;
-		testTime=0;
+		stayTime=0;
 		}
 		if(distance>Distance)
 		{
 			playerMove._state=PlayerMove.state.moveRight;
-		testTime=0;
+		stayTime=0;
 		}
 		if(distance>-Distance && distance<Distance)
 		{
-			testTime+=Time.deltaTime;
-			if(testTime>0.2f)
+			stayTime+=Time.deltaTime;
+			if(stayTime>0.2f)
 			{
 				playerMove.isNormal=true;
 			}else

@@ -6,7 +6,7 @@ public class PlayerCiLi : MonoBehaviour {
 
 	public int state;
 
-	private float testTime;
+	private float ciliTime;
 
 	private bool soundSwitch;
 
@@ -52,13 +52,13 @@ public class PlayerCiLi : MonoBehaviour {
 
 		GameManager.isCili = true;
 		
-		testTime += Time.deltaTime;
+		ciliTime += Time.deltaTime;
 		
 		// Time accumulates only while active; at ciliTimeMax the shield drops to state 0 and the
 		// timer restarts from zero.
-		if(testTime >= GameManager.ciliTimeMax){
+		if(ciliTime >= GameManager.ciliTimeMax){
 			state = 0;
-			testTime = 0;
+			ciliTime = 0;
 		}
 		
 	}

@@ -6,18 +6,18 @@ public class PlayerSpeedUp : MonoBehaviour {
 	public float speedUp=3;
 	public float speedTimeMax=3;
 	
-	private float testTime;
+	private float speedTime;
 	// Update is called once per frame
 	void Update () {
 		if(state==1)
 		{
 			GameManager.speedUp=speedUp;
-			testTime+=Time.deltaTime;
-			if(testTime>=speedTimeMax)
+			speedTime+=Time.deltaTime;
+			if(speedTime>=speedTimeMax)
 			{
 				GameManager.speedUp=1;
 				state=0;
-				testTime=0;
+				speedTime=0;
 			}
 		}
 	}
