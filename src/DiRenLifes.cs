@@ -88,7 +88,7 @@ public class DiRenLifes : MonoBehaviour {
 	{
 		// The bar is hidden at full health; liveMax comes from the first Start and must not be
 		// zero.
-		float sliderHp=(float)lives/(float)liveMax;
+		float sliderHp=(float)lives/liveMax;
 		if(sliderHp<1)
 		{
 			hp.SetActive(true);
